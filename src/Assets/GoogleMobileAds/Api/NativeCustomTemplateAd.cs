@@ -1,0 +1,10 @@
+using GoogleMobileAds.Common;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        CustomTemplate,
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class disableCanOpenerCollider : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}
