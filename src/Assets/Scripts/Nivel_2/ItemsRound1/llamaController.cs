@@ -51,5 +51,6 @@ public class llamaController : MonoBehaviour
     {
         llamaActive = false;
         StopCoroutine("llamaAnimation");
+        enabled = false;
     }
 }
