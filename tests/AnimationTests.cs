@@ -10,31 +10,29 @@ public class AnimationTests : Scene
 	{
 		exitDoorAnimController exitDoor = Add<exitDoorAnimController>();
 		exitDoor.exitDoorFrames = Objs(4, false);
-		exitDoor.nivelExitDoor.SetActive(false);
-		exitDoor.goToNextLevel.SetActive(false);
+		Hide(exitDoor.nivelExitDoor, exitDoor.goToNextLevel);
 		iceBlockAnimController iceBlock = Add<iceBlockAnimController>();
 		iceBlock.iceBlockFrames = Objs(4, false);
 		canAnimationController can = Add<canAnimationController>();
 		can.canFrames = Objs(4, false);
 		balanceAnimationController balance = Add<balanceAnimationController>();
 		balance.balanceFrames = Objs(4, false);
-		balance.canCollider.SetActive(false);
+		Hide(balance.canCollider);
 		meatAnimationController meat = Add<meatAnimationController>();
 		meat.meatFrames = Objs(4, false);
 		bigMeatAnimController bigMeat = Add<bigMeatAnimController>();
 		bigMeat.bigMeatFrames = Objs(4, false);
-		bigMeat.shutterAnimation.SetActive(false);
+		Hide(bigMeat.shutterAnimation);
 		shortAnimController shortMeat = Add<shortAnimController>();
 		shortMeat.shortMeatFrames = Objs(4, false);
 		shutterAnimController shutter = Add<shutterAnimController>();
 		shutter.shutterFrames = Objs(4, false);
-		shutter.patchShutterOpened.SetActive(false);
+		Hide(shutter.patchShutterOpened);
 		zombieAnimationController zombie = Add<zombieAnimationController>();
 		zombie.zombieFrames = Objs(4, false);
-		zombie.finalDoorBackGround.SetActive(false);
-		zombie.backButton.SetActive(false);
+		Hide(zombie.finalDoorBackGround, zombie.backButton);
 		hideCan hiddenCan = Add<hideCan>();
-		hiddenCan.CanHidden.SetActive(false);
+		Hide(hiddenCan.CanHidden);
 		hiddenCan.delay_Seconds = 0.2f;
 		MonoBehaviour[] animations = { exitDoor, iceBlock, can, balance, meat, bigMeat, shortMeat, shutter, zombie };
 		GameObject[][] frames = { exitDoor.exitDoorFrames, iceBlock.iceBlockFrames, can.canFrames, balance.balanceFrames,
@@ -47,21 +45,23 @@ public class AnimationTests : Scene
 		Engine.Run(0.16f);
 		Assert.All(frames, frame => Assert.True(frame[0].activeSelf && !frame[1].activeSelf));
 		Assert.True(exitDoor.squeaking.isPlaying && zombie.screamer.isPlaying && shutter.airSound.isPlaying);
-		Assert.False(Collider(hiddenCan.backBoton) || hiddenCan.CanHidden.activeSelf);
+		Hidden(hiddenCan.CanHidden);
+		Assert.False(Collider(hiddenCan.backBoton));
 		Engine.Run(0.1f);
 		Assert.All(frames, frame => Assert.True(!frame[0].activeSelf && frame[1].activeSelf));
-		Assert.True(Collider(hiddenCan.backBoton) && hiddenCan.CanHidden.activeSelf);
-		Assert.False(hiddenCan.CanEmpty.activeSelf);
+		Shown(hiddenCan.CanHidden);
+		Assert.True(Collider(hiddenCan.backBoton));
+		Hidden(hiddenCan.CanEmpty);
 
 		Engine.Run(1);
 		Assert.All(animations.Where(animation => animation != bigMeat), animation => Assert.False(animation.gameObject.activeSelf));
-		Assert.True(exitDoor.nivelExitDoor.activeSelf && exitDoor.goToNextLevel.activeSelf);
+		Shown(exitDoor.nivelExitDoor, exitDoor.goToNextLevel);
 		Assert.False(exitDoor.squeaking.isPlaying);
-		Assert.True(balance.canCollider.activeSelf && bigMeat.shutterAnimation.activeSelf && shutter.patchShutterOpened.activeSelf);
-		Assert.True(zombie.finalDoorBackGround.activeSelf && zombie.backButton.activeSelf);
-		Assert.False(zombie.lastFrameDoorAnimation.activeSelf);
-		Assert.True(meat.meatFrames[3].activeSelf && bigMeat.bigMeatFrames[3].activeSelf);
-		Assert.False(exitDoor.exitDoorFrames[3].activeSelf || shortMeat.shortMeatFrames[3].activeSelf || shutter.shutterFrames[3].activeSelf);
+		Shown(balance.canCollider, bigMeat.shutterAnimation, shutter.patchShutterOpened);
+		Shown(zombie.finalDoorBackGround, zombie.backButton);
+		Hidden(zombie.lastFrameDoorAnimation);
+		Shown(meat.meatFrames[3], bigMeat.bigMeatFrames[3]);
+		Hidden(exitDoor.exitDoorFrames[3], shortMeat.shortMeatFrames[3], shutter.shutterFrames[3]);
 	}
 
 	[Fact]
@@ -73,26 +73,25 @@ public class AnimationTests : Scene
 		door.doorFrames = Objs(2, false);
 		door.delay_Seconds = 0.1f;
 		door.controller = Add<Level4Controller>();
-		door.zombieAnimation.SetActive(false);
-		door.nivelPatchDoor.SetActive(false);
+		Hide(door.zombieAnimation, door.nivelPatchDoor);
 		ZoomObjBackDoor zoom = Add<ZoomObjBackDoor>();
 		zoom.controller = door.controller;
 		zoom.camara = camera;
-		zoom.zoomImagen.SetActive(false);
-		zoom.backButton.SetActive(false);
-		zoom.itemKeyActive.SetActive(false);
+		Hide(zoom.zoomImagen, zoom.backButton, zoom.itemKeyActive);
 
 		Engine.Frame();
 		Click(zoom);
-		Assert.False(zoom.zoomImagen.activeSelf);
+		Hidden(zoom.zoomImagen);
 		Engine.Run(0.5f);
-		Assert.True(door.controller.getDoorFrozen() && door.doorFrames[1].activeSelf);
-		Assert.True(door.nivelPatchDoor.activeSelf && door.zombieAnimation.activeSelf);
-		Assert.False(door.doorFrames[0].activeSelf);
+		Shown(door.doorFrames[1]);
+		Assert.True(door.controller.getDoorFrozen());
+		Shown(door.nivelPatchDoor, door.zombieAnimation);
+		Hidden(door.doorFrames[0]);
 
 		Click(zoom);
-		Assert.True(zoom.zoomImagen.activeSelf && zoom.backButton.activeSelf);
-		Assert.False(zoom.buttons.activeSelf || backKey.enabled);
+		Shown(zoom.zoomImagen, zoom.backButton);
+		Hidden(zoom.buttons);
+		Assert.False(backKey.enabled);
 	}
 
 	[Fact]
@@ -101,8 +100,7 @@ public class AnimationTests : Scene
 		enableExitDoor exit4 = Add<enableExitDoor>();
 		exit4.controller = Add<Level4Controller>();
 		exit4.controller.nivelMainColliders = Objs(1, false);
-		exit4.exitDoorCollider.SetActive(false);
-		exit4.gameObject.SetActive(false);
+		Hide(exit4.exitDoorCollider, exit4.gameObject);
 		GameObject camera = Obj("camera");
 		BackMenuPressed backKey = camera.AddComponent<BackMenuPressed>();
 		backKey.enabled = false;
@@ -113,26 +111,27 @@ public class AnimationTests : Scene
 		exit2.nivelPatchsDoorToDectivate = Objs(1);
 		exit2.lev1contr = Add<Level2Controller>();
 		exit2.lev1contr.nivelMainColliders = Objs(1, false);
-		exit2.lev1contr.nivelOther.SetActive(false);
-		exit2.swapNivelButton.SetActive(false);
-		exit2.exitCollider.SetActive(false);
-		exit2.gameObject.SetActive(false);
+		Hide(exit2.lev1contr.nivelOther, exit2.swapNivelButton, exit2.exitCollider, exit2.gameObject);
 
 		Engine.Frame();
-		Assert.True(exit4.controller.nivelMainColliders[0].activeSelf && exit2.lev1contr.nivelMainColliders[0].activeSelf);
+		Shown(exit4.controller.nivelMainColliders[0], exit2.lev1contr.nivelMainColliders[0]);
 
 		exit4.gameObject.SetActive(true);
 		exit2.gameObject.SetActive(true);
 		Engine.Run(0.1f);
-		Assert.True(exit4.controller.getExitDoor() && exit4.exitDoorCollider.activeSelf);
-		Assert.False(exit4.controller.nivelMainColliders[0].activeSelf);
-		Assert.True(exit2.squeakingDoor.isPlaying && exit2.lev1contr.nivelMainColliders[0].activeSelf);
+		Shown(exit4.exitDoorCollider);
+		Assert.True(exit4.controller.getExitDoor());
+		Hidden(exit4.controller.nivelMainColliders[0]);
+		Shown(exit2.lev1contr.nivelMainColliders[0]);
+		Assert.True(exit2.squeakingDoor.isPlaying);
 
 		Engine.Run(0.3f);
-		Assert.True(exit2.doorFrames[1].activeSelf && exit2.swapNivelButton.activeSelf && exit2.exitCollider.activeSelf && backKey.enabled);
-		Assert.False(exit2.zoomDoor.activeSelf || exit2.nivelPatchsDoorToDectivate[0].activeSelf || exit2.squeakingDoor.isPlaying);
+		Shown(exit2.doorFrames[1], exit2.swapNivelButton, exit2.exitCollider);
+		Assert.True(backKey.enabled);
+		Hidden(exit2.zoomDoor, exit2.nivelPatchsDoorToDectivate[0]);
+		Assert.False(exit2.squeakingDoor.isPlaying);
 		Engine.Frame();
-		Assert.False(exit2.lev1contr.nivelMainColliders[0].activeSelf);
+		Hidden(exit2.lev1contr.nivelMainColliders[0]);
 	}
 
 	[Fact]

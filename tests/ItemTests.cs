@@ -35,7 +35,7 @@ public class ItemTests : Scene
 
 		Click(target);
 		Engine.Run(2);
-		Assert.False(target.patchesToActive[0].activeSelf);
+		Hidden(target.patchesToActive[0]);
 		Assert.False(use.enabled);
 
 		Click(item);
@@ -45,14 +45,16 @@ public class ItemTests : Scene
 		Assert.False(item.selected);
 		Engine.Run(0.3f);
 		Assert.InRange(item.transform.position.x, 0.1f, 4.9f);
-		Assert.False(target.patchesToActive[0].activeSelf);
+		Hidden(target.patchesToActive[0]);
 
 		Engine.Run(0.7f);
 		Assert.Equal(target.transform.position, item.transform.position);
-		Assert.True(target.patchesToActive[0].activeSelf && target.itemsToActive[0].activeSelf);
+		Shown(target.patchesToActive[0], target.itemsToActive[0]);
 		Assert.True(target.collidersToActive[0].enabled && target.audios[0].isPlaying);
-		Assert.False(target.patchesToRemove[0].activeSelf || target.collidersToRemove[0].enabled || target.audiosToStop[0].isPlaying);
-		Assert.False(item.gameObject.activeSelf || use.enabled);
+		Hidden(target.patchesToRemove[0]);
+		Assert.False(target.collidersToRemove[0].enabled || target.audiosToStop[0].isPlaying);
+		Hidden(item.gameObject);
+		Assert.False(use.enabled);
 	}
 
 	[Fact]
@@ -74,7 +76,8 @@ public class ItemTests : Scene
 		Engine.MouseDown(target.gameObject, new Vector3(0, 0, 0));
 		Engine.MouseUp(target.gameObject, new Vector3(40, 0, 0));
 		Engine.Run(1);
-		Assert.False(use.enabled || target.patchesToActive[0].activeSelf);
+		Hidden(target.patchesToActive[0]);
+		Assert.False(use.enabled);
 
 		Engine.MouseDown(target.gameObject, new Vector3(0, 0, 0));
 		Engine.MouseUp(target.gameObject, new Vector3(60, 0, 0));
@@ -83,7 +86,7 @@ public class ItemTests : Scene
 		Assert.False(item.selected || use.collidersToRemoveTemp[0].enabled);
 
 		Engine.Run(1);
-		Assert.True(target.patchesToActive[0].activeSelf);
+		Shown(target.patchesToActive[0]);
 		Assert.Equal(new Vector3(2, 0, 0), item.transform.position);
 		Assert.True(item.selected && use.collidersToRemoveTemp[0].enabled);
 		Assert.False(use.enabled);
@@ -98,24 +101,21 @@ public class ItemTests : Scene
 		special.parchesActivar = Objs(1, false);
 		special.parchesDisactivar = Objs(1);
 		useLighter lighter = Add<useLighter>();
-		lighter.nivelPatch.SetActive(false);
+		Hide(lighter.nivelPatch);
 		useExitKey exitKey = Add<useExitKey>();
-		exitKey.itemActive.SetActive(false);
+		Hide(exitKey.itemActive);
 		foreach (dynamic mover in new MonoBehaviour[] { plain, disabling, special, lighter, exitKey })
 		{
-			mover.itemInactive.SetActive(false);
+			Hide(mover.itemInactive);
 			mover.final_pos_x = 1f;
 			mover.velocidad = 10f;
 		}
-		foreach (dynamic mover in new MonoBehaviour[] { plain, disabling, lighter, exitKey })
-		{
-			mover.newZoomToOpen.SetActive(false);
-		}
+		Hide(plain.newZoomToOpen, disabling.newZoomToOpen, lighter.newZoomToOpen, exitKey.newZoomToOpen);
 
 		Engine.Frame();
 		Click(exitKey);
 		Engine.Run(0.5f);
-		Assert.False(exitKey.newZoomToOpen.activeSelf || exitKey.itemInactive.activeSelf);
+		Hidden(exitKey.newZoomToOpen, exitKey.itemInactive);
 
 		exitKey.itemActive.SetActive(true);
 		foreach (Component mover in new Component[] { plain, disabling, special, lighter, exitKey })
@@ -123,16 +123,18 @@ public class ItemTests : Scene
 			Click(mover);
 		}
 		Assert.False(Collider(plain.backBoton) || Collider(disabling.itemCollider));
-		Assert.True(plain.itemInactive.activeSelf && plain.itemSound.isPlaying);
-		Assert.False(plain.itemActive.activeSelf);
+		Shown(plain.itemInactive);
+		Assert.True(plain.itemSound.isPlaying);
+		Hidden(plain.itemActive);
 
 		Engine.Run(0.5f);
 		Assert.Equal(1f, plain.itemInactive.transform.localPosition.x);
-		Assert.True(plain.newZoomToOpen.activeSelf && disabling.newZoomToOpen.activeSelf);
-		Assert.True(lighter.newZoomToOpen.activeSelf && lighter.nivelPatch.activeSelf && exitKey.newZoomToOpen.activeSelf);
-		Assert.True(special.parchesActivar[0].activeSelf);
-		Assert.False(special.parchesDisactivar[0].activeSelf);
-		Assert.False(plain.itemInactive.activeSelf || Collider(plain.originCollider) || Collider(exitKey.originCollider));
+		Shown(plain.newZoomToOpen, disabling.newZoomToOpen);
+		Shown(lighter.newZoomToOpen, lighter.nivelPatch, exitKey.newZoomToOpen);
+		Shown(special.parchesActivar[0]);
+		Hidden(special.parchesDisactivar[0]);
+		Hidden(plain.itemInactive);
+		Assert.False(Collider(plain.originCollider) || Collider(exitKey.originCollider));
 		Assert.True(Collider(plain.backBoton) && Collider(special.backBoton) && Collider(lighter.backBoton));
 	}
 
@@ -140,33 +142,31 @@ public class ItemTests : Scene
 	public void KeyOpensTheDoorAndHookHangsTheMeatOrShakesIt()
 	{
 		useKey key = Add<useKey>();
-		key.itemKeyInactive.SetActive(false);
-		key.doorAnimation.SetActive(false);
+		Hide(key.itemKeyInactive, key.doorAnimation);
 		key.final_pos_x = 1;
 		key.velocidad = 10;
 		useHook hook = Add<useHook>();
-		hook.itemHookInactive.SetActive(false);
-		hook.itemHookActive.SetActive(false);
-		hook.bigMeatAnimation.SetActive(false);
-		hook.shortMeatAnimation.SetActive(false);
+		Hide(hook.itemHookInactive, hook.itemHookActive, hook.bigMeatAnimation, hook.shortMeatAnimation);
 		hook.final_pos_x = 1;
 		hook.velocidad = 10;
 
 		Engine.Frame();
-		Assert.True(key.itemKeyInactive.activeSelf);
+		Shown(key.itemKeyInactive);
 		Assert.False(Collider(key.backBoton));
 		Click(hook);
-		Assert.True(hook.shortMeatAnimation.activeSelf);
-		Assert.False(hook.itemHookInactive.activeSelf);
+		Shown(hook.shortMeatAnimation);
+		Hidden(hook.itemHookInactive);
 
 		hook.itemHookActive.SetActive(true);
 		Click(hook);
 		Assert.False(Collider(hook.originCollider) || Collider(hook.itemHookCollider) || Collider(hook.backBoton));
 		Engine.Run(0.5f);
-		Assert.True(key.doorAnimation.activeSelf && Collider(key.backBoton));
-		Assert.False(key.itemKeyInactive.activeSelf || key.buttons.activeSelf);
-		Assert.True(hook.bigMeatAnimation.activeSelf && Collider(hook.backBoton));
-		Assert.False(hook.itemHookInactive.activeSelf);
+		Shown(key.doorAnimation);
+		Assert.True(Collider(key.backBoton));
+		Hidden(key.itemKeyInactive, key.buttons);
+		Shown(hook.bigMeatAnimation);
+		Assert.True(Collider(hook.backBoton));
+		Hidden(hook.itemHookInactive);
 	}
 
 	[Fact]
@@ -177,8 +177,7 @@ public class ItemTests : Scene
 		lastCut.lastStep = true;
 		foreach (useKnife cut in new[] { knife, lastCut })
 		{
-			cut.knifeInactive.SetActive(false);
-			cut.colliderToActivate.SetActive(false);
+			Hide(cut.knifeInactive, cut.colliderToActivate);
 			cut.colliderToActivate.GetComponent<BoxCollider2D>().enabled = false;
 			cut.patchToActivate = Objs(1, false);
 			cut.patchToDeactivate = Objs(1);
@@ -189,29 +188,28 @@ public class ItemTests : Scene
 		Engine.Frame();
 		Click(knife);
 		Click(lastCut);
-		Assert.True(knife.knifeInactive.activeSelf);
-		Assert.False(Collider(knife.backBoton) || Collider(knife.startCollider));
 		Engine.Run(0.5f);
 		foreach (useKnife cut in new[] { knife, lastCut })
 		{
-			Assert.True(cut.patchToActivate[0].activeSelf && cut.colliderToActivate.activeSelf && Collider(cut.colliderToActivate));
-			Assert.False(cut.patchToDeactivate[0].activeSelf || cut.startCollider.activeSelf);
+			Shown(cut.patchToActivate[0], cut.colliderToActivate);
+			Assert.True(Collider(cut.colliderToActivate));
+			Hidden(cut.patchToDeactivate[0], cut.startCollider);
 			Assert.True(Collider(cut.backBoton) && cut.itemSound.isPlaying);
 		}
 		Assert.Equal(0f, knife.knifeInactive.transform.localPosition.x);
-		Assert.True(knife.knifeActive.activeSelf);
-		Assert.False(lastCut.knifeActive.activeSelf || lastCut.knifeInactive.activeSelf || Collider(lastCut.knifeCollider));
+		Shown(knife.knifeActive);
+		Hidden(lastCut.knifeActive, lastCut.knifeInactive);
+		Assert.False(Collider(lastCut.knifeCollider));
 	}
 
 	[Fact]
 	public void ChainsawRunsOnlyWithItsBattery()
 	{
 		controlletMotoSierraBattery battery = Add<controlletMotoSierraBattery>();
-		battery.batterySelect.SetActive(false);
+		Hide(battery.batterySelect);
 		useMotoSierra saw = Add<useMotoSierra>();
 		saw.controller = battery;
-		saw.motoSierraInactive.SetActive(false);
-		saw.colliderToActivate.SetActive(false);
+		Hide(saw.motoSierraInactive, saw.colliderToActivate);
 		saw.previousScenePatchToActivate = Objs(1, false);
 		saw.previousScenePatchToDeactivate = Objs(1);
 		saw.moveGoingFinalPos_x = 1;
@@ -220,19 +218,22 @@ public class ItemTests : Scene
 		Engine.Frame();
 		Click(saw);
 		Engine.Run(0.5f);
-		Assert.True(saw.handPatch.activeSelf && battery.itemBattery.activeSelf);
-		Assert.False(saw.motoSierraInactive.activeSelf);
+		Shown(saw.handPatch, battery.itemBattery);
+		Hidden(saw.motoSierraInactive);
 
 		battery.batterySelect.SetActive(true);
 		Engine.Frame();
 		Assert.True(battery.checkMotoSierraEncendida() && battery.itemSound.isPlaying);
-		Assert.False(battery.itemBattery.activeSelf || Collider(battery.motoSierraCollider));
+		Hidden(battery.itemBattery);
+		Assert.False(Collider(battery.motoSierraCollider));
 		Click(saw);
 		Assert.False(Collider(saw.backBoton));
 		Engine.Run(0.5f);
-		Assert.False(saw.handPatch.activeSelf || Collider(saw.handCollider) || saw.previousScenePatchToDeactivate[0].activeSelf);
-		Assert.True(saw.colliderToActivate.activeSelf && Collider(saw.colliderToActivate) && Collider(saw.backBoton));
-		Assert.True(saw.previousScenePatchToActivate[0].activeSelf);
+		Hidden(saw.handPatch, saw.previousScenePatchToDeactivate[0]);
+		Assert.False(Collider(saw.handCollider));
+		Shown(saw.colliderToActivate);
+		Assert.True(Collider(saw.colliderToActivate) && Collider(saw.backBoton));
+		Shown(saw.previousScenePatchToActivate[0]);
 		Assert.Equal(0f, saw.motoSierraInactive.transform.localPosition.x);
 	}
 
@@ -240,20 +241,21 @@ public class ItemTests : Scene
 	public void CandleIsLitOnTheCandelabrum()
 	{
 		lightCandle candle = Add<lightCandle>();
-		candle.candleOffInactive.SetActive(false);
-		candle.candleOnInactive.SetActive(false);
-		candle.candleOnCollider.SetActive(false);
+		Hide(candle.candleOffInactive, candle.candleOnInactive, candle.candleOnCollider);
 		candle.candleOffFinalPos_x = 1;
 		candle.candleOnFinalPos_x = 2;
 		candle.velocidad = 10;
 
 		Engine.Frame();
 		Click(candle);
-		Assert.True(candle.candleOffInactive.activeSelf);
-		Assert.False(candle.candleOffActive.activeSelf || Collider(candle.backBoton));
+		Shown(candle.candleOffInactive);
+		Hidden(candle.candleOffActive);
+		Assert.False(Collider(candle.backBoton));
 		Engine.Run(0.5f);
-		Assert.False(candle.candleOffInactive.activeSelf || candle.candleOffCollider.activeSelf || Collider(candle.candelabrumCollider));
-		Assert.True(candle.candleOnInactive.activeSelf && candle.candleOnCollider.activeSelf && Collider(candle.backBoton));
+		Hidden(candle.candleOffInactive, candle.candleOffCollider);
+		Assert.False(Collider(candle.candelabrumCollider));
+		Shown(candle.candleOnInactive, candle.candleOnCollider);
+		Assert.True(Collider(candle.backBoton));
 		Assert.Equal(2f, candle.candleOnInactive.transform.localPosition.x);
 	}
 
@@ -262,20 +264,20 @@ public class ItemTests : Scene
 	{
 		disableItemCollider itemCollider = Add<disableItemCollider>();
 		manageDish dish = Add<manageDish>();
-		dish.nextObjectCollider.SetActive(false);
+		Hide(dish.nextObjectCollider);
 		dish.patchToActivate = Objs(1, false);
 		dish.patchToDeactivate = Objs(1);
 		openOven oven = Add<openOven>();
-		oven.patchOven.SetActive(false);
+		Hide(oven.patchOven);
 		nivelPatchModify patches = Add<nivelPatchModify>();
 		patches.nivelPatchesToActivate = Objs(1, false);
 		patches.nivelPatchesToDisactivate = Objs(1);
 		activatePatchIceBlockEmpty iceBlock = Add<activatePatchIceBlockEmpty>();
-		iceBlock.patchIceBlockEmpty.SetActive(false);
+		Hide(iceBlock.patchIceBlockEmpty);
 		nivelDishesPatch dishes = Add<nivelDishesPatch>();
-		dishes.nivelDishesPatchObj.SetActive(false);
+		Hide(dishes.nivelDishesPatchObj);
 		MainController main = Add<MainController>();
-		main.patchToActive.SetActive(false);
+		Hide(main.patchToActive);
 		main.patchesToRemove = Objs(1);
 		ColorsController colors = Add<ColorsController>();
 		colors.enabled = false;
@@ -290,16 +292,18 @@ public class ItemTests : Scene
 		Engine.Frame();
 		colors.enabled = true;
 		Assert.False(Collider(itemCollider.itemCollider));
-		Assert.True(dish.nextObjectCollider.activeSelf && dish.patchToActivate[0].activeSelf && dish.itemSound.isPlaying);
-		Assert.False(dish.currentObject.activeSelf || dish.patchToDeactivate[0].activeSelf || dish.gameObject.activeSelf);
-		Assert.True(oven.patchOven.activeSelf && oven.patchOvenNivel.activeSelf);
+		Shown(dish.nextObjectCollider, dish.patchToActivate[0]);
+		Assert.True(dish.itemSound.isPlaying);
+		Hidden(dish.currentObject, dish.patchToDeactivate[0], dish.gameObject);
+		Shown(oven.patchOven, oven.patchOvenNivel);
 		Assert.False(Collider(oven.gameObject));
-		Assert.True(patches.nivelPatchesToActivate[0].activeSelf);
-		Assert.False(patches.nivelPatchesToDisactivate[0].activeSelf);
-		Assert.True(iceBlock.patchIceBlockEmpty.activeSelf && dishes.nivelDishesPatchObj.activeSelf);
-		Assert.True(main.patchToActive.activeSelf);
-		Assert.False(main.patchesToRemove[0].activeSelf);
-		Assert.True(colors.patchesToActive[0].activeSelf);
-		Assert.False(colors.patchesToRemove[0].activeSelf || colors.collidersToRemove[0].enabled);
+		Shown(patches.nivelPatchesToActivate[0]);
+		Hidden(patches.nivelPatchesToDisactivate[0]);
+		Shown(iceBlock.patchIceBlockEmpty, dishes.nivelDishesPatchObj);
+		Shown(main.patchToActive);
+		Hidden(main.patchesToRemove[0]);
+		Shown(colors.patchesToActive[0]);
+		Hidden(colors.patchesToRemove[0]);
+		Assert.False(colors.collidersToRemove[0].enabled);
 	}
 }

@@ -11,11 +11,11 @@ public class MenuTests : Scene
 		pressedPlay play = Add<pressedPlay>();
 
 		Down(play);
-		Assert.True(play.playOn.activeSelf);
-		Assert.False(play.playOff.activeSelf);
+		Shown(play.playOn);
+		Hidden(play.playOff);
 		Up(play);
-		Assert.False(play.playOn.activeSelf);
-		Assert.True(play.playOff.activeSelf);
+		Hidden(play.playOn);
+		Shown(play.playOff);
 		Assert.Equal(1, Application.loadedLevel);
 
 		DataController.saveData(3);
@@ -91,11 +91,11 @@ public class MenuTests : Scene
 		Click(rateUs);
 		Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.veldeno.escapehorrorthree" }, Engine.OpenedUrls);
 		Down(share);
-		Assert.True(share.shareOff.activeSelf);
-		Assert.False(share.shareOn.activeSelf);
+		Shown(share.shareOff);
+		Hidden(share.shareOn);
 		Up(share);
-		Assert.True(share.shareOn.activeSelf);
-		Assert.False(share.shareOff.activeSelf);
+		Shown(share.shareOn);
+		Hidden(share.shareOff);
 		Assert.Single(Engine.OpenedUrls);
 		Assert.Equal(GameController.Scene_MainMenu, Application.loadedLevel);
 	}
@@ -107,22 +107,22 @@ public class MenuTests : Scene
 		pressedSound sound = Add<pressedSound>();
 
 		Engine.Frame();
-		Assert.True(sound.soundActive_Up.activeSelf);
-		Assert.False(sound.soundSilent_Up.activeSelf);
+		Shown(sound.soundActive_Up);
+		Hidden(sound.soundSilent_Up);
 
 		Down(sound);
-		Assert.True(sound.soundActive_Down.activeSelf);
+		Shown(sound.soundActive_Down);
 		Up(sound);
 		Assert.Equal(0, AudioListener.volume);
-		Assert.True(sound.soundSilent_Up.activeSelf);
-		Assert.False(sound.soundActive_Up.activeSelf);
+		Shown(sound.soundSilent_Up);
+		Hidden(sound.soundActive_Up);
 
 		Down(sound);
-		Assert.True(sound.soundSilent_Down.activeSelf);
+		Shown(sound.soundSilent_Down);
 		Up(sound);
 		Assert.Equal(1, AudioListener.volume);
-		Assert.True(sound.soundActive_Up.activeSelf);
-		Assert.False(sound.soundSilent_Up.activeSelf);
+		Shown(sound.soundActive_Up);
+		Hidden(sound.soundSilent_Up);
 	}
 
 	[Fact]
@@ -131,7 +131,7 @@ public class MenuTests : Scene
 		pressedInfo info = Add<pressedInfo>();
 		closeInfoPopUp close = Add<closeInfoPopUp>();
 		GameObject menuButton = Obj("menu button");
-		info.infoPouUp.SetActive(false);
+		Hide(info.infoPouUp);
 		close.GetComponent<BoxCollider2D>().enabled = false;
 		info.collidersToDisactivate = close.colliderToActivate = new[] { menuButton };
 		info.colliderToActivate = close.collidersToDisactivate = new[] { close.gameObject };
@@ -140,11 +140,11 @@ public class MenuTests : Scene
 		onClickNewGame newGame = Add<onClickNewGame>();
 
 		Click(info);
-		Assert.True(info.infoPouUp.activeSelf);
+		Shown(info.infoPouUp);
 		Assert.False(Collider(menuButton));
 		Assert.True(Collider(close.gameObject));
 		Click(close);
-		Assert.False(info.infoPouUp.activeSelf);
+		Hidden(info.infoPouUp);
 		Assert.True(Collider(menuButton));
 		Assert.False(Collider(close.gameObject));
 
@@ -169,8 +169,8 @@ public class MenuTests : Scene
 
 		Advertisement.nextResult = ShowResult.Finished;
 		Click(yes);
-		Assert.False(yes.help.activeSelf);
-		Assert.True(yes.collidersToActive[0].activeSelf);
+		Hidden(yes.help);
+		Shown(yes.collidersToActive[0]);
 		Assert.Equal(new[] { "help page" }, Engine.OpenedUrls);
 
 		yes.help.SetActive(true);
@@ -180,10 +180,10 @@ public class MenuTests : Scene
 
 		yes.help.SetActive(true);
 		Click(no);
-		Assert.False(yes.help.activeSelf);
+		Hidden(yes.help);
 		yes.help.SetActive(true);
 		Click(exit);
-		Assert.False(yes.help.activeSelf);
+		Hidden(yes.help);
 		Assert.Single(Engine.OpenedUrls);
 	}
 

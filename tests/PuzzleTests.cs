@@ -26,21 +26,22 @@ public class PuzzleTests : Scene
 			keys[i] = Add<ClickOnKey>();
 			keys[i].codeController = keypad;
 			keys[i].index = i;
-			keys[i].on.SetActive(false);
+			Hide(keys[i].on);
 		}
 
 		Down(keys[0]);
-		Assert.True(keys[0].on.activeSelf && keys[0].audio.isPlaying);
-		Assert.False(keys[0].off.activeSelf);
+		Shown(keys[0].on);
+		Assert.True(keys[0].audio.isPlaying);
+		Hidden(keys[0].off);
 		Up(keys[0]);
-		Assert.False(keys[0].on.activeSelf);
-		Assert.True(keys[0].off.activeSelf);
+		Hidden(keys[0].on);
+		Shown(keys[0].off);
 		foreach (char digit in "11111")
 		{
 			Click(keys[digit - '1']);
 		}
 		Engine.Run(0.5f);
-		Assert.False(keypad.controllerToActive.patchesToActive[0].activeSelf);
+		Hidden(keypad.controllerToActive.patchesToActive[0]);
 
 		keypad.enabled = false;
 		keypad.enabled = true;
@@ -49,14 +50,14 @@ public class PuzzleTests : Scene
 			Click(keys[digit - '1']);
 		}
 		Engine.Run(0.5f);
-		Assert.True(keypad.controllerToActive.patchesToActive[0].activeSelf);
+		Shown(keypad.controllerToActive.patchesToActive[0]);
 	}
 
 	[Fact]
 	public void TypewriterOpensOnlyOnItsCode()
 	{
 		TypeMachineController typewriter = Add<TypeMachineController>();
-		typewriter.patchToActive.SetActive(false);
+		Hide(typewriter.patchToActive);
 		KeyTypeMachineController[] keys = new KeyTypeMachineController[6];
 		for (int i = 0; i < keys.Length; i++)
 		{
@@ -66,23 +67,24 @@ public class PuzzleTests : Scene
 		}
 
 		Down(keys[2]);
-		Assert.True(keys[2].on.activeSelf && keys[2].audio.isPlaying);
-		Assert.False(keys[2].off.activeSelf);
+		Shown(keys[2].on);
+		Assert.True(keys[2].audio.isPlaying);
+		Hidden(keys[2].off);
 		Up(keys[2]);
-		Assert.False(keys[2].on.activeSelf);
+		Hidden(keys[2].on);
 		foreach (char digit in "23456")
 		{
 			Click(keys[digit - '1']);
 		}
-		Assert.False(typewriter.patchToActive.activeSelf);
+		Hidden(typewriter.patchToActive);
 
-		typewriter.gameObject.SetActive(false);
+		Hide(typewriter.gameObject);
 		typewriter.gameObject.SetActive(true);
 		foreach (char digit in "123456")
 		{
 			Click(keys[digit - '1']);
 		}
-		Assert.True(typewriter.patchToActive.activeSelf);
+		Shown(typewriter.patchToActive);
 		Assert.False(typewriter.colliderToRemove.enabled);
 	}
 
@@ -93,7 +95,7 @@ public class PuzzleTests : Scene
 		hangers.controller = Opening();
 		hangers.hangLeft = Objs(2);
 		hangers.hangRight = Objs(2);
-		hangers.patchActivated.SetActive(false);
+		Hide(hangers.patchActivated);
 		ClickOnHang left = Add<ClickOnHang>();
 		left.hangController = hangers;
 		ClickOnHang right = Add<ClickOnHang>();
@@ -110,32 +112,32 @@ public class PuzzleTests : Scene
 		Engine.Frame();
 		Assert.All(hangers.hangLeft.Concat(hangers.hangRight), hanger => Assert.False(hanger.activeSelf));
 		Click(left);
-		Assert.True(hangers.hangLeft[0].activeSelf);
+		Shown(hangers.hangLeft[0]);
 		Click(left);
-		Assert.False(hangers.hangLeft[0].activeSelf);
-		Assert.True(hangers.hangLeft[1].activeSelf);
+		Hidden(hangers.hangLeft[0]);
+		Shown(hangers.hangLeft[1]);
 		Click(left);
-		Assert.False(hangers.hangLeft[1].activeSelf);
+		Hidden(hangers.hangLeft[1]);
 
-		hangers.gameObject.SetActive(false);
+		Hide(hangers.gameObject);
 		hangers.gameObject.SetActive(true);
 		Enter("LRRLLRRLR");
 		Engine.Run(0.5f);
-		Assert.False(hangers.controller.patchesToActive[0].activeSelf);
+		Hidden(hangers.controller.patchesToActive[0]);
 
 		hangers.patchActivated.SetActive(true);
-		hangers.gameObject.SetActive(false);
+		Hide(hangers.gameObject);
 		hangers.gameObject.SetActive(true);
 		Enter("LRRLLRRLR");
 		Engine.Run(0.5f);
-		Assert.True(hangers.controller.patchesToActive[0].activeSelf);
+		Shown(hangers.controller.patchesToActive[0]);
 	}
 
 	[Fact]
 	public void ColourButtonsOpenOn2031AndLightLoseOnAFullWrongAnswer()
 	{
 		ButtonController board = Add<ButtonController>();
-		board.newElement.SetActive(false);
+		Hide(board.newElement);
 		board.patchesToRemove = Objs(1);
 		board.collidersToActive = new[] { Obj().GetComponent<BoxCollider2D>() };
 		board.collidersToActive[0].enabled = false;
@@ -166,23 +168,24 @@ public class PuzzleTests : Scene
 		Assert.True(buttons[0].colors[0].transform.GetChild(0).gameObject.activeSelf && buttons[0].audio.isPlaying);
 		Up(buttons[0]);
 		Assert.Equal(new[] { false, true, false, false }, buttons[0].colors.Select(color => color.activeSelf));
-		Assert.False(board.loseButton.activeSelf);
+		Hidden(board.loseButton);
 		Press(1, 1);
 		Press(2, 1);
 		Press(3, 1);
-		Assert.True(board.loseButton.activeSelf);
-		Assert.False(board.winButton.activeSelf);
+		Shown(board.loseButton);
+		Hidden(board.winButton);
 
 		Press(0, 1);
 		Press(1, 3);
 		Press(2, 2);
-		Assert.True(board.winButton.activeSelf && board.collidersToActive[0].enabled);
-		Assert.False(board.loseButton.activeSelf || board.patchesToRemove[0].activeSelf);
+		Shown(board.winButton);
+		Assert.True(board.collidersToActive[0].enabled);
+		Hidden(board.loseButton, board.patchesToRemove[0]);
 		Press(0, 1);
 		Assert.Equal(2, buttons[0].getIndexColor());
 		Engine.Run(1.6f);
-		Assert.False(board.oldElement.activeSelf);
-		Assert.True(board.newElement.activeSelf);
+		Hidden(board.oldElement);
+		Shown(board.newElement);
 	}
 
 	[Fact]
@@ -190,7 +193,7 @@ public class PuzzleTests : Scene
 	{
 		DrawerSafeController safe = Add<DrawerSafeController>();
 		safe.correctKey = "1200021";
-		safe.zoomDrawerCandles.SetActive(false);
+		Hide(safe.zoomDrawerCandles);
 		resetDrawerSafeButtons reset = Add<resetDrawerSafeButtons>();
 		manageDrawerSafeButton[] buttons = new manageDrawerSafeButton[7];
 		for (int i = 0; i < buttons.Length; i++)
@@ -215,20 +218,21 @@ public class PuzzleTests : Scene
 		Press(1, 2);
 		Press(5, 2);
 		Press(6, 5);
-		Assert.True(buttons[1].Buttons[1].activeSelf && buttons[6].Buttons[1].activeSelf);
+		Shown(buttons[1].Buttons[1], buttons[6].Buttons[1]);
 		Engine.Frame();
-		Assert.False(safe.zoomDrawerCandles.activeSelf);
+		Hidden(safe.zoomDrawerCandles);
 
 		Press(2, 1);
 		Click(reset);
-		Assert.False(buttons[1].Buttons[1].activeSelf);
+		Hidden(buttons[1].Buttons[1]);
 		Press(0, 1);
 		Press(1, 2);
 		Press(5, 2);
 		Press(6, 1);
 		Engine.Frame();
-		Assert.True(safe.zoomDrawerCandles.activeSelf);
-		Assert.False(safe.zoomDoorPatchDrawerClosed.activeSelf || Collider(buttons[0].gameObject));
+		Shown(safe.zoomDrawerCandles);
+		Hidden(safe.zoomDoorPatchDrawerClosed);
+		Assert.False(Collider(buttons[0].gameObject));
 	}
 
 	[Fact]
@@ -236,7 +240,7 @@ public class PuzzleTests : Scene
 	{
 		metalBoxSafeController safe = Add<metalBoxSafeController>();
 		safe.correctKey = "4071";
-		safe.PatchMotoSierraCollider.SetActive(false);
+		Hide(safe.PatchMotoSierraCollider);
 		resetMetalBoxSafeButtons reset = Add<resetMetalBoxSafeButtons>();
 		metalBoxSafeButtonManager[] buttons = new metalBoxSafeButtonManager[4];
 		for (int i = 0; i < buttons.Length; i++)
@@ -262,7 +266,7 @@ public class PuzzleTests : Scene
 		Assert.Equal("4", buttons[0].buttonText.text);
 		Assert.Equal("0", buttons[1].buttonText.text);
 		Engine.Frame();
-		Assert.False(safe.PatchMotoSierraCollider.activeSelf);
+		Hidden(safe.PatchMotoSierraCollider);
 
 		Click(reset);
 		Assert.Equal("0", buttons[0].buttonText.text);
@@ -270,7 +274,8 @@ public class PuzzleTests : Scene
 		Press(2, 7);
 		Press(3, 1);
 		Engine.Frame();
-		Assert.True(safe.PatchMotoSierraCollider.activeSelf);
-		Assert.False(safe.zoomMetalBoxPatchClosed.activeSelf || safe.zoomMetalBoxSafe.activeSelf || Collider(buttons[3].gameObject));
+		Shown(safe.PatchMotoSierraCollider);
+		Hidden(safe.zoomMetalBoxPatchClosed, safe.zoomMetalBoxSafe);
+		Assert.False(Collider(buttons[3].gameObject));
 	}
 }

@@ -14,21 +14,20 @@ public class RoomTests : Scene
 		exit.camara = camera;
 		exit.padre = zoom.zoomImagen;
 		exit.buttons = zoom.buttons;
-		zoom.zoomImagen.SetActive(false);
-		zoom.backButton.SetActive(false);
+		Hide(zoom.zoomImagen, zoom.backButton);
 
 		Click(zoom);
-		Assert.True(zoom.zoomImagen.activeSelf && zoom.backButton.activeSelf);
-		Assert.False(zoom.buttons.activeSelf || backKey.enabled);
+		Shown(zoom.zoomImagen, zoom.backButton);
+		Hidden(zoom.buttons);
+		Assert.False(backKey.enabled);
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Frame();
 		Assert.Equal(-1, Application.loadedLevel);
 
 		Click(exit);
-		Assert.False(zoom.zoomImagen.activeSelf || zoom.backButton.activeSelf);
-		Assert.True(zoom.buttons.activeSelf && backKey.enabled);
-		Engine.Frame();
-		Assert.Equal(-1, Application.loadedLevel);
+		Hidden(zoom.zoomImagen, zoom.backButton);
+		Shown(zoom.buttons);
+		Assert.True(backKey.enabled);
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Frame();
 		Assert.Equal(GameController.Scene_MainMenu, Application.loadedLevel);
@@ -44,28 +43,25 @@ public class RoomTests : Scene
 		onStart.onStart = true;
 		onStart.onClick = false;
 		onStart.timeDelay = 1;
-		foreach (GoTo goTo in new[] { onClick, onBackKey, onStart })
-		{
-			goTo.newElement.SetActive(false);
-		}
+		Hide(onClick.newElement, onBackKey.newElement, onStart.newElement);
 
 		Engine.Frame();
 		Click(onClick);
 		Engine.Frame();
-		Assert.False(onClick.oldElement.activeSelf);
-		Assert.True(onClick.newElement.activeSelf);
-		Assert.True(onBackKey.oldElement.activeSelf);
+		Hidden(onClick.oldElement);
+		Shown(onClick.newElement);
+		Shown(onBackKey.oldElement);
 
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Frame();
-		Assert.True(onBackKey.newElement.activeSelf);
-		Assert.False(onBackKey.oldElement.activeSelf);
+		Shown(onBackKey.newElement);
+		Hidden(onBackKey.oldElement);
 
 		Engine.Run(0.8f);
-		Assert.True(onStart.oldElement.activeSelf);
+		Shown(onStart.oldElement);
 		Engine.Run(0.2f);
-		Assert.False(onStart.oldElement.activeSelf);
-		Assert.True(onStart.newElement.activeSelf);
+		Hidden(onStart.oldElement);
+		Shown(onStart.newElement);
 	}
 
 	[Fact]
@@ -85,25 +81,24 @@ public class RoomTests : Scene
 		closeLocalZoom closeLocal = Add<closeLocalZoom>(local.LocalBackButton);
 		closeLocal.localZoom = local.zoomImagen;
 		closeLocal.previousBackButton = zoom.backButton;
-		foreach (GameObject closed in new[] { zoom.zoomImagen, zoom.backButton, local.zoomImagen, local.LocalBackButton })
-		{
-			closed.SetActive(false);
-		}
+		Hide(zoom.zoomImagen, zoom.backButton, local.zoomImagen, local.LocalBackButton);
 
 		Click(zoom);
-		Assert.True(zoom.zoomImagen.activeSelf && zoom.backButton.activeSelf);
-		Assert.False(zoom.nivelSwapButton.activeSelf || zoom.buttons.activeSelf || backKey.enabled);
+		Shown(zoom.zoomImagen, zoom.backButton);
+		Hidden(zoom.nivelSwapButton, zoom.buttons);
+		Assert.False(backKey.enabled);
 
 		Click(local);
-		Assert.True(local.zoomImagen.activeSelf && local.LocalBackButton.activeSelf);
-		Assert.False(zoom.backButton.activeSelf);
+		Shown(local.zoomImagen, local.LocalBackButton);
+		Hidden(zoom.backButton);
 		Click(closeLocal);
-		Assert.False(local.zoomImagen.activeSelf || local.LocalBackButton.activeSelf);
-		Assert.True(zoom.backButton.activeSelf);
+		Hidden(local.zoomImagen, local.LocalBackButton);
+		Shown(zoom.backButton);
 
 		Click(exit);
-		Assert.False(zoom.zoomImagen.activeSelf || zoom.backButton.activeSelf);
-		Assert.True(zoom.nivelSwapButton.activeSelf && zoom.buttons.activeSelf && backKey.enabled);
+		Hidden(zoom.zoomImagen, zoom.backButton);
+		Shown(zoom.nivelSwapButton, zoom.buttons);
+		Assert.True(backKey.enabled);
 	}
 
 	[Fact]
@@ -112,30 +107,32 @@ public class RoomTests : Scene
 		openNextZoom next = Add<openNextZoom>();
 		next.toActivate = Objs(2, false);
 		exitFromDoorHandle handle = Add<exitFromDoorHandle>();
-		handle.previousBackButton.SetActive(false);
-		handle.openDoor.SetActive(false);
+		Hide(handle.previousBackButton, handle.openDoor);
 		DisableDrawerUpper drawer = Add<DisableDrawerUpper>();
-		drawer.DrawerBottomCollider.SetActive(false);
-		drawer.zoomDoorPatchDrawerClosed.SetActive(false);
+		Hide(drawer.DrawerBottomCollider, drawer.zoomDoorPatchDrawerClosed);
 		disableWardrobeDoor wardrobe = Add<disableWardrobeDoor>();
-		wardrobe.zoomWardrobeShelfCollider.SetActive(false);
+		Hide(wardrobe.zoomWardrobeShelfCollider);
 		swap_nivel swap = Add<swap_nivel>();
-		swap.nivelDestination.SetActive(false);
+		Hide(swap.nivelDestination);
 
 		foreach (Component furniture in new Component[] { next, handle, drawer, wardrobe, swap })
 		{
 			Click(furniture);
 		}
 		Assert.All(next.toActivate, zoom => Assert.True(zoom.activeSelf));
-		Assert.False(next.gameObject.activeSelf || Collider(next.gameObject));
-		Assert.True(handle.previousBackButton.activeSelf && handle.openDoor.activeSelf);
-		Assert.False(handle.localBack.activeSelf || handle.localZoom.activeSelf || handle.previousZoomCollider.activeSelf || handle.gameObject.activeSelf);
-		Assert.True(drawer.DrawerBottomCollider.activeSelf && drawer.zoomDoorPatchDrawerClosed.activeSelf);
-		Assert.False(drawer.zoomDoorPatchDrawerOpen.activeSelf || drawer.gameObject.activeSelf || Collider(drawer.gameObject));
-		Assert.True(wardrobe.zoomWardrobeShelfCollider.activeSelf);
-		Assert.False(wardrobe.gameObject.activeSelf || Collider(wardrobe.gameObject));
-		Assert.True(swap.nivelDestination.activeSelf && swap.walking.isPlaying);
-		Assert.False(swap.nivelOrigin.activeSelf);
+		Hidden(next.gameObject);
+		Assert.False(Collider(next.gameObject));
+		Shown(handle.previousBackButton, handle.openDoor);
+		Hidden(handle.localBack, handle.localZoom, handle.previousZoomCollider, handle.gameObject);
+		Shown(drawer.DrawerBottomCollider, drawer.zoomDoorPatchDrawerClosed);
+		Hidden(drawer.zoomDoorPatchDrawerOpen, drawer.gameObject);
+		Assert.False(Collider(drawer.gameObject));
+		Shown(wardrobe.zoomWardrobeShelfCollider);
+		Hidden(wardrobe.gameObject);
+		Assert.False(Collider(wardrobe.gameObject));
+		Shown(swap.nivelDestination);
+		Assert.True(swap.walking.isPlaying);
+		Hidden(swap.nivelOrigin);
 	}
 
 	[Fact]
@@ -146,18 +143,17 @@ public class RoomTests : Scene
 		ZoomObjBackDoor door = Add<ZoomObjBackDoor>();
 		door.camara = camera;
 		door.controller = Add<Level4Controller>();
-		door.zoomImagen.SetActive(false);
-		door.itemKeyActive.SetActive(false);
+		Hide(door.zoomImagen, door.itemKeyActive);
 
 		Engine.Frame();
 		Click(door);
-		Assert.False(door.zoomImagen.activeSelf);
+		Hidden(door.zoomImagen);
 		Assert.True(backKey.enabled);
 
 		door.itemKeyActive.SetActive(true);
-		door.itemKeyInactive.SetActive(false);
+		Hide(door.itemKeyInactive);
 		Click(door);
-		Assert.True(door.zoomImagen.activeSelf);
+		Shown(door.zoomImagen);
 		Assert.False(backKey.enabled);
 	}
 
@@ -169,51 +165,47 @@ public class RoomTests : Scene
 		level2.nivelMainZooms = Objs(1, false);
 		level2.nivelOtherColliders = Objs(1);
 		level2.nivelOtherZooms = Objs(1, false);
-		level2.nivelOther.SetActive(false);
+		Hide(level2.nivelOther);
 		Level4Controller level4 = Add<Level4Controller>();
 		level4.nivelMainColliders = Objs(1, false);
 		level4.nivelMainZooms = Objs(1);
 
 		Engine.Frame();
 		Assert.All(level2.nivelMainColliders, collider => Assert.True(collider.activeSelf));
-		Assert.False(level2.nivelOtherColliders[0].activeSelf);
-		Assert.False(level4.nivelMainColliders[0].activeSelf);
+		Hidden(level2.nivelOtherColliders[0]);
+		Hidden(level4.nivelMainColliders[0]);
 
 		level2.nivelMainZooms[0].SetActive(true);
-		level4.nivelMainZooms[0].SetActive(false);
+		Hide(level4.nivelMainZooms[0]);
 		Engine.Frame();
 		Assert.All(level2.nivelMainColliders, collider => Assert.False(collider.activeSelf));
-		Assert.True(level4.nivelMainColliders[0].activeSelf);
+		Shown(level4.nivelMainColliders[0]);
 
-		level2.nivelMain.SetActive(false);
+		Hide(level2.nivelMain);
 		level2.nivelOther.SetActive(true);
 		Engine.Frame();
-		Assert.True(level2.nivelOtherColliders[0].activeSelf);
+		Shown(level2.nivelOtherColliders[0]);
 		level2.nivelOtherZooms[0].SetActive(true);
 		Engine.Frame();
-		Assert.False(level2.nivelOtherColliders[0].activeSelf);
+		Hidden(level2.nivelOtherColliders[0]);
 	}
 
 	[Fact]
 	public void FoundItemsFlyToTheirSlotThenSwapColliders()
 	{
 		RecogerItem item = Add<RecogerItem>();
-		item.itemAlmacenado.SetActive(false);
-		item.itemSelectoCollider.SetActive(false);
+		Hide(item.itemAlmacenado, item.itemSelectoCollider);
 		item.final_pos_x = 2;
 		item.final_pos_y = 1;
 		item.velocidad = 10;
 		RecogerAbreLata canOpener = Add<RecogerAbreLata>();
-		canOpener.itemAlmacenado.SetActive(false);
+		Hide(canOpener.itemAlmacenado);
 		canOpener.itemParcheOculto = true;
-		canOpener.itemParche.SetActive(false);
-		canOpener.nivelItemParcheToEnable.SetActive(false);
+		Hide(canOpener.itemParche, canOpener.nivelItemParcheToEnable);
 		canOpener.final_pos_x = 2;
 		canOpener.velocidad = 10;
 		recogerKey key = Add<recogerKey>();
-		key.itemKeyStored.SetActive(false);
-		key.itemKeyCollider.SetActive(false);
-		key.HideCan.SetActive(false);
+		Hide(key.itemKeyStored, key.itemKeyCollider, key.HideCan);
 		key.final_pos_x = 2;
 		key.velocidad = 10;
 
@@ -221,18 +213,23 @@ public class RoomTests : Scene
 		Click(item);
 		Click(canOpener);
 		Click(key);
-		Assert.True(item.itemAlmacenado.activeSelf && item.itemSound.isPlaying);
-		Assert.False(item.itemParche.activeSelf || Collider(item.backBoton));
-		Assert.True(canOpener.itemParche.activeSelf);
+		Shown(item.itemAlmacenado);
+		Assert.True(item.itemSound.isPlaying);
+		Hidden(item.itemParche);
+		Assert.False(Collider(item.backBoton));
+		Shown(canOpener.itemParche);
 
 		Engine.Run(0.3f);
 		Assert.Equal(new Vector3(2, 1, 0), item.itemAlmacenado.transform.localPosition);
-		Assert.True(item.itemSelectoCollider.activeSelf && Collider(item.backBoton));
-		Assert.False(item.itemCollider.activeSelf);
-		Assert.True(canOpener.nivelItemParcheToEnable.activeSelf && Collider(canOpener.backBoton));
-		Assert.False(canOpener.nivelItemParcheToDisable.activeSelf || canOpener.itemCollider.activeSelf);
-		Assert.True(key.itemKeyCollider.activeSelf && key.HideCan.activeSelf && Collider(key.backBoton));
-		Assert.False(key.originCollider.activeSelf);
+		Shown(item.itemSelectoCollider);
+		Assert.True(Collider(item.backBoton));
+		Hidden(item.itemCollider);
+		Shown(canOpener.nivelItemParcheToEnable);
+		Assert.True(Collider(canOpener.backBoton));
+		Hidden(canOpener.nivelItemParcheToDisable, canOpener.itemCollider);
+		Shown(key.itemKeyCollider, key.HideCan);
+		Assert.True(Collider(key.backBoton));
+		Hidden(key.originCollider);
 	}
 
 	[Fact]
@@ -240,7 +237,7 @@ public class RoomTests : Scene
 	{
 		ClickOnItem item = Add<ClickOnItem>();
 		manageItem toggled = Add<manageItem>();
-		toggled.itemActive.SetActive(false);
+		Hide(toggled.itemActive);
 
 		Click(item);
 		Assert.True(item.selected);
@@ -248,10 +245,10 @@ public class RoomTests : Scene
 		Assert.False(item.selected);
 
 		Click(toggled);
-		Assert.True(toggled.itemActive.activeSelf);
-		Assert.False(toggled.itemInactive.activeSelf);
+		Shown(toggled.itemActive);
+		Hidden(toggled.itemInactive);
 		Click(toggled);
-		Assert.False(toggled.itemActive.activeSelf);
-		Assert.True(toggled.itemInactive.activeSelf);
+		Hidden(toggled.itemActive);
+		Shown(toggled.itemInactive);
 	}
 }

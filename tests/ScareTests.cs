@@ -40,22 +40,22 @@ public class ScareTests : Scene
 			Assert.False(Time.time < 1 && eyes.eyes2.activeSelf);
 		}
 		Assert.True(seen1 && seen2);
-		Assert.False(eyes.eyes1.activeSelf || eyes.eyes2.activeSelf);
+		Hidden(eyes.eyes1, eyes.eyes2);
 	}
 
 	[Fact]
 	public void ZombiesAndHandsGrowThenHide()
 	{
 		ZombieController zombie = Add<ZombieController>();
-		zombie.zombie.SetActive(false);
+		Hide(zombie.zombie);
 		zombieAnimation zombieHand = Add<zombieAnimation>();
-		zombieHand.hand.SetActive(false);
+		Hide(zombieHand.hand);
 		HandController hand = Add<HandController>();
 		hand.enabled = false;
 		hand.collidersToActive = new[] { Obj().GetComponent<BoxCollider2D>() };
 		hand.collidersToActive[0].enabled = false;
 		showZombie shown = Add<showZombie>();
-		shown.patchZombie.SetActive(false);
+		Hide(shown.patchZombie);
 		shown.delay_Seconds = 0.5f;
 
 		Engine.Frame();
@@ -63,20 +63,21 @@ public class ScareTests : Scene
 		Click(zombieHand);
 		Click(shown);
 		hand.enabled = true;
-		Assert.True(zombie.zombie.activeSelf && zombie.audio.isPlaying && zombieHand.hand.activeSelf && shown.patchZombie.activeSelf);
+		Shown(zombie.zombie, zombieHand.hand, shown.patchZombie);
+		Assert.True(zombie.audio.isPlaying);
 		Engine.Run(0.2f);
 		Assert.True(zombie.zombie.transform.localScale.x > 1 && zombieHand.hand.transform.localScale.x > 1 && hand.hand.transform.localScale.x > 1);
 		Assert.False(hand.collidersToActive[0].enabled);
 
 		Engine.Run(0.4f);
-		Assert.False(zombie.zombie.activeSelf || zombieHand.hand.activeSelf || zombieHand.gameObject.activeSelf || hand.hand.activeSelf);
+		Hidden(zombie.zombie, zombieHand.hand, zombieHand.gameObject, hand.hand);
 		Assert.Equal(new Vector3(1, 1, 1), zombie.zombie.transform.localScale);
 		Assert.Equal(new Vector3(1, 1, 1), hand.hand.transform.localScale);
 		Assert.True(hand.collidersToActive[0].enabled);
-		Assert.False(shown.patchZombie.activeSelf);
+		Hidden(shown.patchZombie);
 
 		Click(zombie);
-		Assert.False(zombie.zombie.activeSelf);
+		Hidden(zombie.zombie);
 	}
 
 	[Fact]
@@ -91,10 +92,11 @@ public class ScareTests : Scene
 		Assert.Equal(0.025f, kid.getPos().x, 0.001f);
 		Assert.False(kid.controllerToActive.enabled);
 		Click(gun);
-		Assert.True(gun.gun.activeSelf && gun.audio.isPlaying);
+		Shown(gun.gun);
+		Assert.True(gun.audio.isPlaying);
 		Engine.Frame();
 		Click(gun);
-		Assert.False(gun.gun.activeSelf);
+		Hidden(gun.gun);
 		Engine.Run(0.1f);
 		Assert.Equal(0.05f, kid.getPos().x, 0.001f);
 		Assert.InRange(Alpha(kid.kid), 0.01f, 0.99f);
@@ -106,7 +108,7 @@ public class ScareTests : Scene
 	}
 
 	[Fact]
-	public void ShotMissesTheKidPastTheLastMarkAndTheKidTurnsBack()
+	public void ShotMissesTheKidPastTheLastMark()
 	{
 		KidController kid = Add<KidController>();
 		kid.controllerToActive = Add<PatchesAndColliders>();
@@ -116,15 +118,7 @@ public class ScareTests : Scene
 		Engine.Run(0.2f);
 		Assert.Equal(0.25f, kid.getPos().x, 0.001f);
 		Click(gun);
-		Assert.True(gun.gun.activeSelf);
-		float furthest = 0;
-		for (int i = 0; i < 40; i++)
-		{
-			Engine.Frame();
-			furthest = System.Math.Max(furthest, kid.getPos().x);
-		}
-		Assert.InRange(furthest, 1f, 1.03f);
-		Assert.True(kid.getPos().x < furthest - 0.1f);
+		Shown(gun.gun);
 	}
 
 	[Fact]

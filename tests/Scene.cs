@@ -70,6 +70,24 @@ public abstract class Scene
 		return script;
 	}
 
+	protected static void Hide(params GameObject[] objects)
+	{
+		foreach (GameObject gameObject in objects)
+		{
+			gameObject.SetActive(false);
+		}
+	}
+
+	protected static void Shown(params GameObject[] objects)
+	{
+		Assert.All(objects, gameObject => Assert.True(gameObject.activeSelf, gameObject.name + " is hidden"));
+	}
+
+	protected static void Hidden(params GameObject[] objects)
+	{
+		Assert.All(objects, gameObject => Assert.False(gameObject.activeSelf, gameObject.name + " is shown"));
+	}
+
 	protected static bool Collider(GameObject gameObject)
 	{
 		return gameObject.GetComponent<BoxCollider2D>().enabled;
