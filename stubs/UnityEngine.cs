@@ -3,6 +3,7 @@
 // transform.parent). Unity's messages, coroutines, time and input are driven by Engine (Engine.cs).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -44,9 +45,29 @@ namespace UnityEngine
 		{
 			T component = new T();
 			component.gameObject = this;
+			if (component is MonoBehaviour)
+			{
+				Serialize(component);
+			}
 			components.Add(component);
 			Engine.Sync(this);
 			return component;
+		}
+
+		// As Unity's serializer leaves a new script: its public arrays empty and its public strings "", not null.
+		private static void Serialize(Component script)
+		{
+			foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (field.GetValue(script) == null && field.FieldType.IsArray)
+				{
+					field.SetValue(script, Array.CreateInstance(field.FieldType.GetElementType(), 0));
+				}
+				else if (field.GetValue(script) == null && field.FieldType == typeof(string))
+				{
+					field.SetValue(script, "");
+				}
+			}
 		}
 
 		public T GetComponent<T>() where T : class

@@ -35,7 +35,7 @@ public abstract class Scene
 	}
 
 	// The script T on a new clickable object; its unset GameObject, AudioSource, BoxCollider2D and
-	// TextMesh fields get fresh objects, its unset arrays are empty, as the inspector leaves them.
+	// TextMesh fields get fresh objects.
 	protected static T Add<T>(GameObject on = null) where T : MonoBehaviour, new()
 	{
 		T script = (on ?? Obj(typeof(T).Name)).AddComponent<T>();
@@ -61,10 +61,6 @@ public abstract class Scene
 			else if (type == typeof(BoxCollider2D))
 			{
 				field.SetValue(script, Obj(field.Name).GetComponent<BoxCollider2D>());
-			}
-			else if (type.IsArray)
-			{
-				field.SetValue(script, Array.CreateInstance(type.GetElementType(), 0));
 			}
 		}
 		return script;
