@@ -22,8 +22,6 @@ namespace UnityEngine
 			public bool done;
 		}
 
-		public const float FrameSeconds = 0.02f;
-
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		private static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode>();
@@ -57,7 +55,7 @@ namespace UnityEngine
 		}
 
 		// One frame: time goes on, Start where it is due, Update, then the coroutines that are due.
-		public static void Frame(float seconds = FrameSeconds)
+		public static void Frame(float seconds = 0.02f)
 		{
 			Begin();
 			frameCount++;

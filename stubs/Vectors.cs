@@ -42,7 +42,7 @@ namespace UnityEngine
 		// As in Unity, two vectors are equal when they are closer than 1e-5.
 		public static bool operator ==(Vector3 a, Vector3 b)
 		{
-			return (a - b).sqrMagnitude < 1e-10f;
+			return SquaredLength(a - b) < 1e-10f;
 		}
 
 		public static bool operator !=(Vector3 a, Vector3 b)
@@ -50,13 +50,16 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		private static float SquaredLength(Vector3 vector)
+		{
+			return vector.x * vector.x + vector.y * vector.y + vector.z * vector.z;
+		}
 
 		// Moves current towards target by at most maxDistanceDelta; returns target itself once within reach.
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
 			Vector3 toTarget = target - current;
-			float distance = (float)Math.Sqrt(toTarget.sqrMagnitude);
+			float distance = (float)Math.Sqrt(SquaredLength(toTarget));
 			if (distance <= maxDistanceDelta || distance == 0)
 			{
 				return target;

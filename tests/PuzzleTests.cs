@@ -15,6 +15,27 @@ public class PuzzleTests : Scene
 		return opening;
 	}
 
+	// Clicks each button so many times.
+	private static void Press(Component[] buttons, params int[] times)
+	{
+		for (int button = 0; button < times.Length; button++)
+		{
+			for (int i = 0; i < times[button]; i++)
+			{
+				Click(buttons[button]);
+			}
+		}
+	}
+
+	// Types a code on keys 1 to n.
+	private static void Press(Component[] keys, string code)
+	{
+		foreach (char digit in code)
+		{
+			Click(keys[digit - '1']);
+		}
+	}
+
 	[Fact]
 	public void KeypadOpensOnlyOnItsCode()
 	{
@@ -36,19 +57,13 @@ public class PuzzleTests : Scene
 		Up(keys[0]);
 		Hidden(keys[0].on);
 		Shown(keys[0].off);
-		foreach (char digit in "11111")
-		{
-			Click(keys[digit - '1']);
-		}
+		Press(keys, "11111");
 		Engine.Run(0.5f);
 		Hidden(keypad.controllerToActive.patchesToActive[0]);
 
 		keypad.enabled = false;
 		keypad.enabled = true;
-		foreach (char digit in "264351")
-		{
-			Click(keys[digit - '1']);
-		}
+		Press(keys, "264351");
 		Engine.Run(0.5f);
 		Shown(keypad.controllerToActive.patchesToActive[0]);
 	}
@@ -72,18 +87,12 @@ public class PuzzleTests : Scene
 		Hidden(keys[2].off);
 		Up(keys[2]);
 		Hidden(keys[2].on);
-		foreach (char digit in "23456")
-		{
-			Click(keys[digit - '1']);
-		}
+		Press(keys, "23456");
 		Hidden(typewriter.patchToActive);
 
 		Hide(typewriter.gameObject);
 		typewriter.gameObject.SetActive(true);
-		foreach (char digit in "123456")
-		{
-			Click(keys[digit - '1']);
-		}
+		Press(keys, "123456");
 		Shown(typewriter.patchToActive);
 		Assert.False(typewriter.colliderToRemove.enabled);
 	}
@@ -154,13 +163,6 @@ public class PuzzleTests : Scene
 			}
 		}
 		board.buttons = buttons.Select(button => button.gameObject).ToArray();
-		void Press(int button, int times)
-		{
-			for (int i = 0; i < times; i++)
-			{
-				Click(buttons[button]);
-			}
-		}
 
 		Engine.Frame();
 		Assert.Equal(new[] { true, false, false, false }, buttons[0].colors.Select(color => color.activeSelf));
@@ -169,19 +171,15 @@ public class PuzzleTests : Scene
 		Up(buttons[0]);
 		Assert.Equal(new[] { false, true, false, false }, buttons[0].colors.Select(color => color.activeSelf));
 		Hidden(board.loseButton);
-		Press(1, 1);
-		Press(2, 1);
-		Press(3, 1);
+		Press(buttons, 0, 1, 1, 1);
 		Shown(board.loseButton);
 		Hidden(board.winButton);
 
-		Press(0, 1);
-		Press(1, 3);
-		Press(2, 2);
+		Press(buttons, 1, 3, 2);
 		Shown(board.winButton);
 		Assert.True(board.collidersToActive[0].enabled);
 		Hidden(board.loseButton, board.patchesToRemove[0]);
-		Press(0, 1);
+		Click(buttons[0]);
 		Assert.Equal(2, buttons[0].getIndexColor());
 		Engine.Run(1.6f);
 		Hidden(board.oldElement);
@@ -204,31 +202,18 @@ public class PuzzleTests : Scene
 			typeof(resetDrawerSafeButtons).GetField("button" + (i + 1)).SetValue(reset, buttons[i]);
 		}
 		safe.buttons = buttons.Select(button => button.gameObject).ToArray();
-		void Press(int button, int times)
-		{
-			for (int i = 0; i < times; i++)
-			{
-				Click(buttons[button]);
-			}
-		}
 
 		Engine.Frame();
 		Assert.All(buttons, button => Assert.False(button.Buttons[0].activeSelf || button.Buttons[1].activeSelf));
-		Press(0, 1);
-		Press(1, 2);
-		Press(5, 2);
-		Press(6, 5);
+		Press(buttons, 1, 2, 0, 0, 0, 2, 5);
 		Shown(buttons[1].Buttons[1], buttons[6].Buttons[1]);
 		Engine.Frame();
 		Hidden(safe.zoomDrawerCandles);
 
-		Press(2, 1);
+		Press(buttons, 0, 0, 1);
 		Click(reset);
 		Hidden(buttons[1].Buttons[1]);
-		Press(0, 1);
-		Press(1, 2);
-		Press(5, 2);
-		Press(6, 1);
+		Press(buttons, 1, 2, 0, 0, 0, 2, 1);
 		Engine.Frame();
 		Shown(safe.zoomDrawerCandles);
 		Hidden(safe.zoomDoorPatchDrawerClosed);
@@ -250,19 +235,10 @@ public class PuzzleTests : Scene
 			typeof(resetMetalBoxSafeButtons).GetField("button" + (i + 1)).SetValue(reset, buttons[i]);
 		}
 		safe.buttons = buttons.Select(button => button.gameObject).ToArray();
-		void Press(int button, int times)
-		{
-			for (int i = 0; i < times; i++)
-			{
-				Click(buttons[button]);
-			}
-		}
 
 		Engine.Frame();
 		Assert.Equal("0", buttons[0].buttonText.text);
-		Press(0, 4);
-		Press(1, 10);
-		Press(2, 8);
+		Press(buttons, 4, 10, 8);
 		Assert.Equal("4", buttons[0].buttonText.text);
 		Assert.Equal("0", buttons[1].buttonText.text);
 		Engine.Frame();
@@ -270,9 +246,7 @@ public class PuzzleTests : Scene
 
 		Click(reset);
 		Assert.Equal("0", buttons[0].buttonText.text);
-		Press(0, 4);
-		Press(2, 7);
-		Press(3, 1);
+		Press(buttons, 4, 0, 7, 1);
 		Engine.Frame();
 		Shown(safe.PatchMotoSierraCollider);
 		Hidden(safe.zoomMetalBoxPatchClosed, safe.zoomMetalBoxSafe);
