@@ -80,13 +80,19 @@ public class ScareTests : Scene
 		Hidden(zombie.zombie);
 	}
 
+	private static GunController GunAimedAtTheKid()
+	{
+		GunController gun = Add<GunController>();
+		gun.kidController = Add<KidController>();
+		gun.kidController.controllerToActive = Add<PatchesAndColliders>();
+		return gun;
+	}
+
 	[Fact]
 	public void ShootingTheKidBetweenTheMarksFadesItAndEnablesItsPatches()
 	{
-		KidController kid = Add<KidController>();
-		kid.controllerToActive = Add<PatchesAndColliders>();
-		GunController gun = Add<GunController>();
-		gun.kidController = kid;
+		GunController gun = GunAimedAtTheKid();
+		KidController kid = gun.kidController;
 
 		Engine.Frame();
 		Assert.Equal(0.025f, kid.getPos().x, 0.001f);
@@ -110,10 +116,8 @@ public class ScareTests : Scene
 	[Fact]
 	public void ShotMissesTheKidPastTheLastMark()
 	{
-		KidController kid = Add<KidController>();
-		kid.controllerToActive = Add<PatchesAndColliders>();
-		GunController gun = Add<GunController>();
-		gun.kidController = kid;
+		GunController gun = GunAimedAtTheKid();
+		KidController kid = gun.kidController;
 
 		Engine.Run(0.2f);
 		Assert.Equal(0.25f, kid.getPos().x, 0.001f);
