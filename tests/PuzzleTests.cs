@@ -61,8 +61,6 @@ public class PuzzleTests : Scene
 		Engine.Run(0.5f);
 		Hidden(keypad.controllerToActive.patchesToActive[0]);
 
-		keypad.enabled = false;
-		keypad.enabled = true;
 		Press(keys, "264351");
 		Engine.Run(0.5f);
 		Shown(keypad.controllerToActive.patchesToActive[0]);
@@ -135,8 +133,6 @@ public class PuzzleTests : Scene
 		Hidden(hangers.controller.patchesToActive[0]);
 
 		hangers.patchActivated.SetActive(true);
-		Hide(hangers.gameObject);
-		hangers.gameObject.SetActive(true);
 		Enter("LRRLLRRLR");
 		Engine.Run(0.5f);
 		Shown(hangers.controller.patchesToActive[0]);

@@ -39,6 +39,7 @@ public class RoomTests : Scene
 		GoTo onClick = Add<GoTo>();
 		GoTo onBackKey = Add<GoTo>();
 		onBackKey.backTouch = true;
+		onBackKey.timeDelay = 0.5f;
 		GoTo onStart = Add<GoTo>();
 		onStart.onStart = true;
 		onStart.onClick = false;
@@ -52,16 +53,18 @@ public class RoomTests : Scene
 		Shown(onClick.newElement);
 		Shown(onBackKey.oldElement);
 
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
-		Shown(onBackKey.newElement);
-		Hidden(onBackKey.oldElement);
-
 		Engine.Run(0.8f);
 		Shown(onStart.oldElement);
 		Engine.Run(0.2f);
 		Hidden(onStart.oldElement);
 		Shown(onStart.newElement);
+
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Frame();
+		Shown(onBackKey.oldElement);
+		Engine.Run(0.5f);
+		Shown(onBackKey.newElement);
+		Hidden(onBackKey.oldElement);
 	}
 
 	[Fact]

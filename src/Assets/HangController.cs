@@ -74,6 +74,10 @@ public class HangController : MonoBehaviour {
 	}
 
 	private void checkCombination() {
+		if (currentCode.Length > code.Length) {
+			currentCode = currentCode.Substring(currentCode.Length - code.Length);
+		}
+
 		if (patchActivated.activeSelf) {
 			if (currentCode == code) {
 				controller.enabled = true;

@@ -22,6 +22,9 @@ public class CodeController : MonoBehaviour {
 
 	public void pressKey(int index){
 		currentCode = currentCode + (index + 1);
+		if (currentCode.Length > code.Length) {
+			currentCode = currentCode.Substring(currentCode.Length - code.Length);
+		}
 		if (code == currentCode) {
 			controllerToActive.enabled = true;
 		}

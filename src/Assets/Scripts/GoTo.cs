@@ -33,6 +33,7 @@ public class GoTo : MonoBehaviour
                 if (Input.GetKeyDown(KeyCode.Escape))
                 {
                     enabled = true;
+                    initTime = Time.time;
                 }
             }
         }
@@ -51,6 +52,7 @@ public class GoTo : MonoBehaviour
         if (onClick)
         {
             enabled = true;
+            initTime = Time.time;
         }
     }
 
