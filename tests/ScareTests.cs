@@ -20,7 +20,7 @@ public class ScareTests : Scene
 		Assert.True(ghost.audio.isPlaying);
 		Engine.Run(0.1f);
 		Assert.InRange(Alpha(ghost.ghost), 0.01f, 0.99f);
-		Engine.Run(1);
+		Engine.Run(1.2f);
 		Assert.Equal(1, Alpha(ghost.ghost));
 		Engine.Run(2);
 		Assert.Equal(0, Alpha(ghost.ghost));
@@ -107,7 +107,7 @@ public class ScareTests : Scene
 		Assert.Equal(0.05f, kid.getPos().x, 0.001f);
 		Assert.InRange(Alpha(kid.kid), 0.01f, 0.99f);
 		Assert.False(kid.controllerToActive.enabled);
-		Engine.Run(1);
+		Engine.Run(1.2f);
 		Assert.Equal(0, Alpha(kid.kid));
 		Assert.Equal(0, Alpha(kid.redBack));
 		Assert.True(kid.controllerToActive.enabled);

@@ -125,7 +125,7 @@ public class useMotoSierra : MonoBehaviour {
 	}
 
 	void OnMouseDown() {
-		if (controller.checkMotoSierraEncendida() && motoSierraActive.activeSelf) {
+		if (controller.checkMotoSierraEncendida() && motoSierraActive.activeSelf && !startMoveGoing) {
 			itemSound.Play();
 
 			motoSierraInactive.SetActive(true);

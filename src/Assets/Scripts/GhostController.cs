@@ -7,6 +7,7 @@ public class GhostController : MonoBehaviour {
 
 	private float transparencia;
 	private float time;
+	private float initTime;
 	private bool enable;
 
 	private void Start()
@@ -18,6 +19,7 @@ public class GhostController : MonoBehaviour {
 		transparencia = 0.0f;
 		ghost.GetComponent<SpriteRenderer>().color = new Vector4(1,1,1,transparencia);
 		time = Time.time;
+		initTime = Time.time;
 		enable = true;
 		audio.Play ();
 	}
@@ -31,8 +33,9 @@ public class GhostController : MonoBehaviour {
 										transparencia = 1.0f;
 								}
 								ghost.GetComponent<SpriteRenderer> ().color = new Vector4 (1, 1, 1, transparencia);
+								time = Time.time;
 						}
-			if(Time.time - time >= 3.0f){
+			if(Time.time - initTime >= 3.0f){
 				enable = false;
 				transparencia = 0.0f;
 				ghost.GetComponent<SpriteRenderer>().color = new Vector4(1,1,1,transparencia);

@@ -68,6 +68,7 @@ public class KidController : MonoBehaviour
 			}
 			redBack.GetComponent<SpriteRenderer>().color = new Vector4(1,1,1,transparencia);
 			kid.GetComponent<SpriteRenderer>().color = new Vector4(1,1,1,transparencia);
+			time = Time.time;
 		}
 	}
 

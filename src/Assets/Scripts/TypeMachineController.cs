@@ -27,6 +27,9 @@ public class TypeMachineController : MonoBehaviour
 	public void pressKey(int index)
 	{
 		currentCode = currentCode + (index + 1);
+		if (currentCode.Length > code.Length) {
+			currentCode = currentCode.Substring(currentCode.Length - code.Length);
+		}
 		if (code.Equals (currentCode)) {
 			colliderToRemove.enabled = false;
 			patchToActive.SetActive(true);
