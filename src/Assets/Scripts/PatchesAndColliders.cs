@@ -128,33 +128,33 @@ public class PatchesAndColliders : MonoBehaviour
 			for (int x = 0; x < patchesToActive.Length; x++) {
 				patchesToActive [x].SetActive (true);
 			}
-			for (int y = 0; y < collidersToActive.Length; y++) {
-				collidersToActive [y].enabled = true;
+			for (int x = 0; x < collidersToActive.Length; x++) {
+				collidersToActive [x].enabled = true;
 			}
-			for (int z = 0; z < collidersToRemove.Length; z++) {
-				collidersToRemove [z].enabled = false;
+			for (int x = 0; x < collidersToRemove.Length; x++) {
+				collidersToRemove [x].enabled = false;
 			}
-			for (int ad = 0; ad < itemsToActive.Length; ad++) {
-				itemsToActive [ad].SetActive (true);
+			for (int x = 0; x < itemsToActive.Length; x++) {
+				itemsToActive [x].SetActive (true);
 			}
-			for (int @as = 0; @as < itemsToRemove.Length; @as++) 
+			for (int x = 0; x < itemsToRemove.Length; x++) 
 			{
-				if(itemsToRemove[@as].GetComponent<UseItem>()!=null &&
-				   itemsToRemove[@as].GetComponent<UseItem>().enabled)
+				if(itemsToRemove[x].GetComponent<UseItem>()!=null &&
+				   itemsToRemove[x].GetComponent<UseItem>().enabled)
 				{
-					itemsToRemove[@as].GetComponent<UseItem>().end();
+					itemsToRemove[x].GetComponent<UseItem>().end();
 				}
-				itemsToRemove [@as].SetActive (false);
+				itemsToRemove [x].SetActive (false);
 			}
 			
-			for (int by = 0; by < audios.Length; by++) {
-				audios [by].Play ();
+			for (int x = 0; x < audios.Length; x++) {
+				audios [x].Play ();
 			}
-			for (int @do = 0; @do < audiosToStop.Length; @do++) {
-				audiosToStop [@do].Stop ();
+			for (int x = 0; x < audiosToStop.Length; x++) {
+				audiosToStop [x].Stop ();
 			}
-			for (int fb = 0; fb < patchesToRemove.Length; fb++) {
-				patchesToRemove [fb].SetActive (false);
+			for (int x = 0; x < patchesToRemove.Length; x++) {
+				patchesToRemove [x].SetActive (false);
 			}
 		}
 	}
