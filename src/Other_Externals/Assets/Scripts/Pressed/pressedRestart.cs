@@ -28,6 +28,6 @@ public class pressedRestart : MonoBehaviour
 		restartOn.SetActive (true);
 		DataController.saveData (1);
 		DataController.resetData ();
-		DataController.saveSettingsCall (0);
+		DataController.saveSettingsCall (GameController.Scene_MainMenu);
 	}
 }
